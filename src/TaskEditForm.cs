@@ -129,6 +129,7 @@ namespace App {
                   t.Comment         = textDescription.Text;
                   t.MaxRunTime      = new System.TimeSpan( 24,0,0 );
                   t.Priority        = ProcessPriorityClass.Idle;
+                  t.Triggers.Clear();
 
                   if ( ck00.Checked ) { t.Triggers.Add ( new WeeklyTrigger ( ( short ) dateTimePicker1.Value.Hour , ( short ) dateTimePicker1.Value.Minute , DaysOfTheWeek.Monday    ) ); }
                   if ( ck01.Checked ) { t.Triggers.Add ( new WeeklyTrigger ( ( short ) dateTimePicker1.Value.Hour , ( short ) dateTimePicker1.Value.Minute , DaysOfTheWeek.Tuesday   ) ); }

@@ -49,6 +49,12 @@ public class TaskTests {
       return messages;
    }
 
+   private static void FillPassword( Form dialog, string password ) {
+      Get<TextBox>( dialog, "passwordTextBox" ).Text = password;
+      Get<TextBox>( dialog, "confirmTextBox" ).Text  = password;
+      Call( dialog, "okButton_Click" );
+   }
+
    private void SaveTask( string name ) {
       Task t = store.CreateTask( "\\" + name );
       t.Parameters = "/backup/";
@@ -160,5 +166,74 @@ public class TaskTests {
       Call( form, "btClose_Click" );
       Assert.True( form.IsDisposed );
       Assert.Empty( store.GetTaskNames() );
+   }
+
+   [Fact]
+   public void EditLoadsTheTaskAndSavesJustTheNewSchedule() {
+      SaveTask( "nightly" );
+      ScheduledTasksForm main = new ScheduledTasksForm();
+      main.Show();
+      Get<ListBox>( main, "listTasks" ).SelectedItem = "nightly";
+      object[] loaded = null;
+
+      WhileModal( () => Call( main, "btEdit_Click" ), f => {
+         TextBox name = Get<TextBox>( f, "textTaskName" );
+         loaded = new object[] {
+            Get<TextBox>( f, "textDescription" ).Text, name.Text, name.Enabled,
+            Get<CheckBox>( f, "ck00" ).Checked, Get<CheckBox>( f, "ck01" ).Checked,
+            Get<DateTimePicker>( f, "dateTimePicker1" ).Value.ToString( "HH:mm" ),
+            Get<TextBox>( f, "tbUserName" ).Text,
+            Get<TextBox>( f, "tbPassword1" ).Visible, Get<Button>( f, "btResetLoginDetails" ).Visible
+         };
+         Get<CheckBox>( f, "ck00" ).Checked                = false;
+         Get<CheckBox>( f, "ck01" ).Checked                = true;
+         Get<DateTimePicker>( f, "dateTimePicker1" ).Value = new DateTime( 2008, 1, 1, 11, 30, 0 );
+         Call( f, "btOk_Click" );
+      } );
+
+      Assert.Equal( new object[] { "backup", "nightly", false, true, false, "10:00", "someone", false, true }, loaded );
+      WeeklyTrigger w = Assert.Single( store.OpenTask( "\\nightly" ).Triggers.Cast<WeeklyTrigger>() );
+      Assert.Equal( "Tuesday 11:30", w.WeekDays + " " + w.StartHour + ":" + w.StartMinute );
+      Assert.Contains( "Password=secret", Stored( "nightly" ) );
+      main.Close();
+   }
+
+   [Fact]
+   public void ResetPasswordGivesTheNewPasswordToTheTask() {
+      SaveTask( "nightly" );
+      TaskEditForm form = ShowEditForm( true, "nightly" );
+
+      WhileModal( () => Call( form, "btResetLoginDetails_Click" ), d => FillPassword( d, "new" ) );
+      Assert.Empty( WhileModal( () => Call( form, "btOk_Click" ) ) );
+      Assert.Contains( "Password=new", Stored( "nightly" ) );
+      Assert.Equal( "someone", store.OpenTask( "\\nightly" ).AccountName );
+   }
+
+   [Fact]
+   public void AChangedUserNameAsksForThePassword() {
+      SaveTask( "nightly" );
+      TaskEditForm form = ShowEditForm( true, "nightly" );
+      Get<TextBox>( form, "tbUserName" ).Text = "other";
+      bool asked = false;
+
+      WhileModal( () => Call( form, "btOk_Click" ), d => { asked = d is PasswordDialog; FillPassword( d, "pw2" ); } );
+      Assert.True( asked );
+      Assert.Equal( "other", store.OpenTask( "\\nightly" ).AccountName );
+      Assert.Contains( "Password=pw2", Stored( "nightly" ) );
+   }
+
+   [Theory]
+   [InlineData( " ", " " )]
+   [InlineData( "a", "b" )]
+   public void PasswordDialogRefusesAnEmptyOrUnconfirmedPassword( string password, string confirmation ) {
+      PasswordDialog dialog = new PasswordDialog();
+      dialog.Show();
+      Get<TextBox>( dialog, "passwordTextBox" ).Text = password;
+      Get<TextBox>( dialog, "confirmTextBox" ).Text  = confirmation;
+
+      Assert.Single( WhileModal( () => Call( dialog, "okButton_Click" ) ) );
+      Assert.Equal( DialogResult.None, dialog.DialogResult );
+      Assert.Equal( string.Empty, dialog.Password );
+      dialog.Close();
    }
 }

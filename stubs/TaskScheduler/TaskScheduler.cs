@@ -38,6 +38,7 @@ namespace TaskScheduler {
       private List<Trigger> triggers = new List<Trigger>();
 
       public void Add( Trigger trigger ) { triggers.Add( trigger ); }
+      public void Clear()                { triggers.Clear(); }
       public IEnumerator GetEnumerator() { return triggers.GetEnumerator(); }
    }
 
