@@ -112,8 +112,9 @@ namespace App {
                   if ( EditMode ) {
                      if ( userNameChanged && newPassword == string.Empty ) {
                         PasswordDialog dialog = new PasswordDialog();
-                        dialog.ShowDialog();
-                        t.SetAccountInformation( tbUserName.Text, dialog.Password );
+                        if ( dialog.ShowDialog() == DialogResult.OK ) {
+                           t.SetAccountInformation( tbUserName.Text, dialog.Password );
+                        }
                      }
                      if ( userNameChanged && newPassword != string.Empty ) {
                         t.SetAccountInformation( tbUserName.Text, newPassword );
@@ -140,11 +141,13 @@ namespace App {
                   if ( ck06.Checked ) { t.Triggers.Add ( new WeeklyTrigger ( ( short ) dateTimePicker1.Value.Hour , ( short ) dateTimePicker1.Value.Minute , DaysOfTheWeek.Sunday    ) ); }
 
                   t.Save();
-                  t.Close();
-                  ss.Dispose();
                }
             }
             catch ( Exception ex ) { MessageBox.Show ( ex.Message ); }
+            finally {
+               if ( t != null ) { t.Close(); }
+               ss.Dispose();
+            }
             Close();
          }
       }
@@ -164,9 +167,8 @@ namespace App {
             if ( t != null ) {
                textDescription.Text =
                   t.Parameters
-                     .Replace ( "/", string.Empty )
+                     .Trim ( '/' )
                      .Trim()
-                     .Replace ( "/", string.Empty )
                   ;
                textTaskName.Text = TaskName;
                textTaskName.Enabled = false;
@@ -174,6 +176,7 @@ namespace App {
                foreach ( Trigger trigger in t.Triggers) {
                   WeeklyTrigger weekly = ( trigger as WeeklyTrigger );
 
+                  if ( weekly == null ) { continue; }
                   if ( weekly.WeekDays == DaysOfTheWeek.Monday    ) { ck00.Checked = true; }
                   if ( weekly.WeekDays == DaysOfTheWeek.Tuesday   ) { ck01.Checked = true; }
                   if ( weekly.WeekDays == DaysOfTheWeek.Wednesday ) { ck02.Checked = true; }

@@ -222,6 +222,17 @@ public class TaskTests {
       Assert.Contains( "Password=pw2", Stored( "nightly" ) );
    }
 
+   [Fact]
+   public void CancellingThePasswordForAChangedUserNameKeepsTheAccount() {
+      SaveTask( "nightly" );
+      TaskEditForm form = ShowEditForm( true, "nightly" );
+      Get<TextBox>( form, "tbUserName" ).Text = "other";
+
+      WhileModal( () => Call( form, "btOk_Click" ), d => Call( d, "cancelButton_Click" ) );
+      Assert.Equal( "someone", store.OpenTask( "\\nightly" ).AccountName );
+      Assert.Contains( "Password=secret", Stored( "nightly" ) );
+   }
+
    [Theory]
    [InlineData( " ", " " )]
    [InlineData( "a", "b" )]
