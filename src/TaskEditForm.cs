@@ -246,9 +246,8 @@ namespace App {
          EventArgs e
       ) {
          PasswordDialog dialog = new PasswordDialog();
-         DialogResult result;
 
-         if ( ( result = dialog.ShowDialog() ) == DialogResult.OK ) {
+         if ( dialog.ShowDialog() == DialogResult.OK ) {
             if ( dialog.Password.Trim() != string.Empty ) {
                newPassword = dialog.Password.Trim();
             }
